@@ -49,4 +49,7 @@ else
     nginx -p "$root/.run" -c nginx.conf
 fi
 
+# The first request compiles the pages: wait until the report answers.
+for i in $(seq 60); do curl -sf -o /dev/null http://127.0.0.1:8080/InvoiceShowReceiptAll.aspx && break; sleep 1; done
+
 echo "E-Journal report: http://127.0.0.1:8080/InvoiceShowReceiptAll.aspx?tranID=N&comid=N"
