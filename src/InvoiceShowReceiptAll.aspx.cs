@@ -105,11 +105,9 @@ public partial class InvoiceShowReceiptAll : System.Web.UI.Page,  System.Web.Ses
           
           
 
-            // IsCancelForCreateFullTax is selected as an empty string, so the status check below
-            // always falls through to the active label with this query.
-            cmd = " select t4.PrintNo ,t4.PrintReceiptType,t1.TransactionID,t1.ComputerID,t1.ShopID,t1.SaleDate,t1.ReceiptNumber, ifnull('','-') as FullTaxNo,t1.TotalItem  \r\n";
+            cmd = " select t4.PrintNo ,t4.PrintReceiptType,t1.TransactionID,t1.ComputerID,t1.ShopID,t1.SaleDate,t1.ReceiptNumber, ifnull(t2.FullTaxNo,'-') as FullTaxNo,t1.TotalItem  \r\n";
             cmd = cmd + " ,t1.TotalPrice,t1.TotalDiscount,t1.TransactionVAT,t1.TransactionExcludeVAT  \r\n";
-            cmd = cmd + " ,t1.ServiceCharge,t1.ServiceChargeVAT,t1.GrandTotalPrice,t1.NoOfReprintBill,'' as IsCancelForCreateFullTax,t1.IsVoidReceipt    \r\n";
+            cmd = cmd + " ,t1.ServiceCharge,t1.ServiceChargeVAT,t1.GrandTotalPrice,t1.NoOfReprintBill,t1.IsCancelForCreateFullTax,t1.IsVoidReceipt    \r\n";
             cmd = cmd + " ,DATE_FORMAT(t1.SaleDate,'%d/%m/%y') as DateConv, (t1.GrandTotalPrice - t1.transactionVat ) as NetAmt   \r\n";
             cmd = cmd + " ,CONCAT_WS( ',', t1.TransactionID,t1.ComputerID,t4.PrintReceiptType,t4.PrintNo,t1.NoOfReprintBill) as IDNo  \r\n";
             cmd = cmd + " from eprintreceipttransactiondetail t1  \r\n";
@@ -217,8 +215,12 @@ public partial class InvoiceShowReceiptAll : System.Web.UI.Page,  System.Web.Ses
             showlink = ((System.Data.DataRowView)e.Row.DataItem).Row.ItemArray[2] + "," + ((System.Data.DataRowView)e.Row.DataItem).Row.ItemArray[3] + "," + ((System.Data.DataRowView)e.Row.DataItem).Row.ItemArray[1]+","+((System.Data.DataRowView)e.Row.DataItem).Row.ItemArray[0];
 
             // Column 6 of the query is ReceiptNumber; both the link argument and the visible text
-            // are encoded because they come from the database.
-            e.Row.Cells[0].Text = " <a href=\"javascript:show(" + HttpUtility.HtmlAttributeEncode(showlink) + ");\">" + HttpUtility.HtmlEncode(Convert.ToString(((System.Data.DataRowView)e.Row.DataItem).Row.ItemArray[6])) + "</a>";
+            // are encoded because they come from the database. A receipt with no recorded print
+            // (null PrintNo) has nothing to show, so it keeps the plain receipt number.
+            if (((System.Data.DataRowView)e.Row.DataItem).Row.ItemArray[0] != DBNull.Value)
+            {
+                e.Row.Cells[0].Text = " <a href=\"javascript:show(" + HttpUtility.HtmlAttributeEncode(showlink) + ");\">" + HttpUtility.HtmlEncode(Convert.ToString(((System.Data.DataRowView)e.Row.DataItem).Row.ItemArray[6])) + "</a>";
+            }
 
 			// The cell text is compared as rendered, so only a value of exactly "0" is relabelled
 			// as the first print.

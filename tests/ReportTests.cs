@@ -25,6 +25,14 @@ public class ReportTests
     }
 
     [Fact]
+    public async Task CancelledReceiptShowsItsFullTaxInvoice()
+    {
+        string html = await Client.GetStringAsync("InvoiceShowReceiptAll.aspx?tranID=11&comid=5");
+
+        Assert.Contains("<span id=\"Label1\">สถานะใบเสร็จ</span>  ยกเลิกเพื่อออกใบกำกับภาษีเต็มรูป หมายเลข : FT0000456", html);
+    }
+
+    [Fact]
     public async Task UnknownReceiptAlertsNoData()
     {
         string html = await Client.GetStringAsync("InvoiceShowReceiptAll.aspx?tranID=999&comid=5");

@@ -21,13 +21,15 @@ CREATE TABLE IF NOT EXISTS eprintreceipttransactiondetail (
   ServiceChargeVAT DECIMAL(18,4) NOT NULL DEFAULT 0,
   GrandTotalPrice DECIMAL(18,4) NOT NULL DEFAULT 0,
   NoOfReprintBill INT NOT NULL DEFAULT 0,
+  IsCancelForCreateFullTax TINYINT NOT NULL DEFAULT 0,
   IsVoidReceipt TINYINT NOT NULL DEFAULT 0,
   PRIMARY KEY (TransactionID, ComputerID)
 );
 
 CREATE TABLE IF NOT EXISTS orderfulltaxinvoicelink (
   TransactionID INT NOT NULL,
-  ComputerID INT NOT NULL
+  ComputerID INT NOT NULL,
+  FullTaxNo VARCHAR(50)
 );
 
 CREATE TABLE IF NOT EXISTS eprintreceiptdetailfonttype (
