@@ -48,7 +48,6 @@ public partial class InvoiceShowReceiptAll : System.Web.UI.Page,  System.Web.Ses
 
         DataTable dt = getInit.List("select * from  productlevel where productlevelid <> 1 and IsShop = '1' and  Deleted ='0'", Coninit);
 
-        System.Web.Configuration.GlobalizationSection oSection = new System.Web.Configuration.GlobalizationSection();
         ddlShop.DataSource = dt;
         ddlShop.DataValueField = "ProductLevelID";
         ddlShop.DataTextField = "ProductLevelName";
